@@ -348,7 +348,7 @@ namespace TelvaLor
                 DayInfomation.DayInfo dayInfo = DayInfomation.GetDayInfo( dtmWork );
                 // Holidays are tested before the weekday, so a holiday falling on a Saturday gets
                 // the Sunday colour, not the Saturday colour.
-                if( (dayInfo.holiday == DayInfomation.DayInfo.HOLIDAY.SHUKUJITU) || (dayInfo.holiday == DayInfomation.DayInfo.HOLIDAY.KOKUMIN_KYUJITU) ){
+                if( (dayInfo.holiday == DayInfomation.DayInfo.HOLIDAY.SYUKUJITSU) || (dayInfo.holiday == DayInfomation.DayInfo.HOLIDAY.HOLIDAY) ){
                 	for (int j = 0; j < dataGridViewResult.ColumnCount; j++){
 		                dataGridViewResult.Rows[i].Cells[j].Style.BackColor = colorSun;
 		            }
@@ -669,7 +669,7 @@ namespace TelvaLor
 
                 // 日曜祝日または日曜日の場合はタイトル背景色を変える
                 DayInfomation.DayInfo dayInfo = DayInfomation.GetDayInfo( dtmWork );
-                if( (dayInfo.holiday == DayInfomation.DayInfo.HOLIDAY.SHUKUJITU) || (dayInfo.holiday == DayInfomation.DayInfo.HOLIDAY.KOKUMIN_KYUJITU) ){
+                if( (dayInfo.holiday == DayInfomation.DayInfo.HOLIDAY.SYUKUJITSU) || (dayInfo.holiday == DayInfomation.DayInfo.HOLIDAY.HOLIDAY) ){
 		            // Both the column default and the header are coloured, so weekend and holiday
 		            // columns keep their tint on rows that get no cell style of their own.
 		            dataGridViewResult.Columns[i + 1].DefaultCellStyle.BackColor = colorSun;

@@ -592,7 +592,7 @@ namespace TelvaLor {
                 }
                 YskRepeatSchedule target = new YskRepeatSchedule();
                 target.Copy(rs);
-                oneday.ListRepeatSchedule.Add(rs);
+                oneday.ListRepeatSchedule.Add(target);
             }
             return oneday;
         }

@@ -1,5 +1,5 @@
 using System;
-using FenriRix.DayInfomation;
+using FenriRix;
 
 namespace TelvaLor
 {
@@ -130,7 +130,7 @@ namespace TelvaLor
             this.year = 0;
             this.month = 0;
             this.day = 0;
-            this.dayInfo.holiday = FenriRix.DayInfomation.DayInfo.HOLIDAY.NOT_HOLIDAY;
+            this.dayInfo.holiday = FenriRix.DayInfomation.DayInfo.HOLIDAY.WEEKDAY;
             // DayOfWeek has no empty member, so Sunday, whose value is 0, stands in for "no
             // weekday".
             this.dayInfo.week = DayOfWeek.Sunday;

@@ -1,0 +1,7 @@
+namespace TelvaLor {
+	/// <summary>
+	/// 検索条件
+	/// </summary>
+	public class SearchJoken {
+	}
+}

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace FenriRix
+{
+	/// <summary>
+	/// ダイアログの基底クラス
+	/// </summary>
+	public class DialogBase : Form
+	{
+	}
+}
