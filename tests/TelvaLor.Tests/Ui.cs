@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -37,35 +38,56 @@ namespace TelvaLor.Tests
 			}
 		}
 
-		// 次に開く typeName のフォームに act を行う（メッセージボックスは MessageBoxForm）
-		public static void OnDialog(string typeName, Action<Form> act)
+		// open の間に開いた typeName のフォーム（メッセージボックスは MessageBoxForm）に act を行う。
+		// act の例外はフォームを閉じてから open の後に投げ直す。戻値: 開いたかどうか
+		public static bool WithDialog(string typeName, Action<Form> act, Action open)
 		{
+			bool shown = false;
+			Exception failure = null;
 			Timer timer = new Timer();
 			timer.Interval = 50;
 			timer.Tick += delegate
 			{
 				Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == typeName && f.Visible);
-				if (form != null)
+				if (form == null)
 				{
-					timer.Stop();
-					timer.Dispose();
-					act(form);
+					return;
 				}
+				timer.Stop();
+				shown = true;
+				// 表示の途中で押さないよう、メッセージループが空くのを待つ
+				EventHandler idle = null;
+				idle = delegate
+				{
+					Application.Idle -= idle;
+					try
+					{
+						act(form);
+					}
+					catch (Exception ex)
+					{
+						failure = ex;
+						form.Close();
+					}
+				};
+				Application.Idle += idle;
 			};
 			timer.Start();
+			open();
+			timer.Dispose();
+			if (failure != null)
+			{
+				ExceptionDispatchInfo.Capture(failure).Throw();
+			}
+			return shown;
 		}
 
-		// 次に開くメッセージボックスのボタン（"OK", "Yes" など）を押す。開いたら shown を呼ぶ
-		public static void AnswerMessageBox(string button, Action shown)
+		// open の間に開いたメッセージボックスのボタン（"OK", "Yes" など）を押す
+		public static bool AnswerMessageBox(string button, Action open)
 		{
-			OnDialog("MessageBoxForm", form =>
-			{
-				if (shown != null)
-				{
-					shown();
-				}
-				form.Controls.Cast<Control>().OfType<Button>().Single(b => b.Text == button).PerformClick();
-			});
+			return WithDialog("MessageBoxForm",
+							  f => f.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick(),
+							  open);
 		}
 	}
 }
