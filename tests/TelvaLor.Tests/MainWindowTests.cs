@@ -192,5 +192,60 @@ namespace TelvaLor.Tests
 				Assert.Equal(1000L, total);
 			}
 		}
+
+		static DataGridView Summary(TelvaLorForm main, int type)
+		{
+			SyukeiForm form = new SyukeiForm();
+			form.Doc = main.Doc;
+			form.SyukeiType = type;
+			form.Date = 20260310;
+			form.Show(main);
+			Application.DoEvents();
+			return Ui.Find<DataGridView>(form, "dataGridViewResult");
+		}
+
+		static object[] Row(DataGridViewRow row)
+		{
+			return row.Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray();
+		}
+
+		[Fact]
+		public void SyukeiFormFillsItsGridFromDoc()
+		{
+			using (TelvaLorForm main = Start(file))
+			{
+				main.Doc.ListUchiwake.Add(YskDataTests.Entry(20260302, 1000, "銀行"));
+				main.Doc.ListUchiwake.Add(YskDataTests.Entry(20260302, -300, "食費"));
+				main.Doc.ListUchiwake.Add(YskDataTests.Entry(20260415, -200, "食費"));
+				main.Doc.ListUchiwake.Add(YskDataTests.Entry(20260201, -50, ""));		// 3月には使われない分類
+
+				DataGridView year = Summary(main, 1);
+				Assert.Equal(13, year.RowCount);
+				Assert.Equal(new object[] { "3月", 1000L, 300L, 700L }, Row(year.Rows[2]));
+				Assert.Equal(new object[] { "4月", null, 200L, -200L }, Row(year.Rows[3]));
+				Assert.Equal(new object[] { "計", 1000L, 550L, 450L }, Row(year.Rows[12]));
+
+				DataGridView month = Summary(main, 2);
+				Form form = month.FindForm();
+				Assert.Equal(32, month.RowCount);
+				Assert.Equal(new object[] { "2 (月)", 1000L, 300L, 700L }, Row(month.Rows[1]));
+				Assert.Equal(new object[] { "計", 1000L, 300L, 700L }, Row(month.Rows[31]));
+
+				// 分類ごと: 3月に値の無い (分類なし) の行は落ちる
+				Ui.Find<CheckBox>(form, "checkBoxBunrui").Checked = true;
+				Ui.Click(form, "buttonSyukei");
+				Assert.Equal(new object[] { "銀行", "食費", "計" }, month.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+				Assert.Equal(-300L, month.Rows[1].Cells[2].Value);
+				Assert.Equal(700L, month.Rows[2].Cells[32].Value);
+
+				// 計のみ
+				Ui.Find<CheckBox>(form, "checkBoxTotalOnly").Checked = true;
+				Ui.Click(form, "buttonSyukei");
+				Ui.Click(form, "buttonCopy");
+				Assert.Equal("分類\t計\r\n銀行\t1000\r\n食費\t-300\r\n計\t700\r\n", Clipboard.GetText());
+				form.Close();
+				year.FindForm().Close();
+			}
+		}
 	}
 }
