@@ -55,13 +55,15 @@ namespace TelvaLor.Tests
 				}
 				timer.Stop();
 				shown = true;
-				// 表示の途中で押さないよう、メッセージループが空くのを待つ
+				// 人が操作するように、表示が済んでダイアログ自身のタイマーが動いてから操作する
 				EventHandler idle = null;
 				idle = delegate
 				{
 					Application.Idle -= idle;
 					try
 					{
+						DateTime ready = DateTime.Now.AddMilliseconds(100);
+						WaitFor(() => DateTime.Now > ready);
 						act(form);
 					}
 					catch (Exception ex)
