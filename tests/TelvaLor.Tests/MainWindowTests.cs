@@ -89,6 +89,24 @@ namespace TelvaLor.Tests
 		}
 
 		[Fact]
+		public void AnotherMonthIsRefilledAndTodayMenuComesBack()
+		{
+			using (TelvaLorForm form = Start(file))
+			{
+				DateTime next = new DateTime(Today.Year, Today.Month, 1).AddMonths(1);
+				form.Doc.ListUchiwake.Add(YskDataTests.Entry(YtMisc.ConvDate(next.AddDays(20)), 700));
+				Calendar calendar = CalendarOf(form);
+				calendar.ShowNextMonth();
+				Assert.Equal("700", calendar.ListText.Single().Text);
+				Assert.Equal(next.AddDays(20), calendar.ListText[0].Date);
+
+				Ui.MenuClick(form, "menuToday");
+				Assert.Equal(Today.Month, calendar.ShowMonth);
+				Assert.Empty(calendar.ListText);
+			}
+		}
+
+		[Fact]
 		public void ReplaceChangesOnlyMatchingItems()
 		{
 			using (TelvaLorForm form = Start(file))
