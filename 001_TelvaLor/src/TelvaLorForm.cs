@@ -158,10 +158,7 @@ namespace TelvaLor
 				form.ListFolder = doc.MakeCloneItemMasterFolder();
 				form.ListItem = doc.MakeCloneItemMaster();
 				form.SaveItemMaster += new EventSaveItemMaster(doc.SaveItemMaster);
-				if (select != null)
-				{
-					form.SelectItem += select;
-				}
+				form.SelectItem += select;
 				form.PosX = this.Left;
 				form.PosY = this.Top;
 				form.ShowDialog(owner);
