@@ -86,7 +86,6 @@ namespace TelvaLor
 				{
 					continue;
 				}
-				YskUchiwake u = new YskUchiwake();
 				long value;
 				if (long.TryParse(money, NumberStyles.Integer | NumberStyles.AllowThousands, null, out value) == false)
 				{
@@ -95,6 +94,7 @@ namespace TelvaLor
 					dataGridViewUchiwake.CurrentCell = row.Cells[3];
 					return;
 				}
+				YskUchiwake u = new YskUchiwake();
 				u.Date = oneday.Date;
 				u.Bunrui = bunrui;
 				u.Item = item;
