@@ -56,23 +56,17 @@ namespace TelvaLor.Tests
 				timer.Stop();
 				shown = true;
 				// 人が操作するように、表示が済んでダイアログ自身のタイマーが動いてから操作する
-				EventHandler idle = null;
-				idle = delegate
+				try
 				{
-					Application.Idle -= idle;
-					try
-					{
-						DateTime ready = DateTime.Now.AddMilliseconds(100);
-						WaitFor(() => DateTime.Now > ready);
-						act(form);
-					}
-					catch (Exception ex)
-					{
-						failure = ex;
-						form.Close();
-					}
-				};
-				Application.Idle += idle;
+					DateTime ready = DateTime.Now.AddMilliseconds(100);
+					WaitFor(() => DateTime.Now > ready);
+					act(form);
+				}
+				catch (Exception ex)
+				{
+					failure = ex;
+					form.Close();
+				}
 			};
 			timer.Start();
 			open();
