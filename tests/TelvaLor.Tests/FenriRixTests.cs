@@ -1,4 +1,6 @@
 using System;
+using System.Reflection;
+using System.Windows.Forms;
 using FenriRix;
 using Xunit;
 using HOLIDAY = FenriRix.DayInfomation.DayInfo.HOLIDAY;
@@ -15,11 +17,38 @@ namespace TelvaLor.Tests
 		[InlineData(2025, 11, 24, HOLIDAY.C_HOLIDAY, "振替休日")]	// 勤労感謝の日が日曜
 		[InlineData(2026, 5, 6, HOLIDAY.C_HOLIDAY, "振替休日")]		// 憲法記念日が日曜
 		[InlineData(2026, 9, 22, HOLIDAY.HOLIDAY, "国民の休日")]		// 敬老の日と秋分の日の間
+		[InlineData(1959, 4, 10, HOLIDAY.SYUKUJITSU, "皇太子明仁親王の結婚の儀")]	// 六曜の暦の範囲外
 		public void DayInfomationGivesHolidays(int y, int m, int d, HOLIDAY holiday, string name)
 		{
 			DayInfomation.DayInfo info = DayInfomation.GetDayInfo(new DateTime(y, m, d));
 			Assert.Equal(holiday, info.holiday);
 			Assert.Equal(name, info.name);
+		}
+
+		static void Key(Calendar calendar, Keys key)
+		{
+			typeof(Calendar).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(calendar, new object[] { key });
+		}
+
+		[Fact]
+		public void CalendarCursorMovesIntoTheNextMonth()
+		{
+			using (Form host = new Form())
+			{
+				Calendar calendar = new Calendar();
+				host.Controls.Add(calendar);
+				host.Show();
+				// 2026年2月は日曜始まりの4行、3月1日は5行目の先頭
+				calendar.SelectedDate = new DateTime(2026, 2, 28);
+				Assert.Equal(new DateTime(2026, 2, 28), calendar.SelectedDate);	// 描画の前でも
+				Application.DoEvents();								// 2月を描く
+				Key(calendar, Keys.Right);
+				Assert.Equal(new DateTime(2026, 3, 1), calendar.SelectedDate);
+				Assert.True(calendar.IsNextMonth());
+				Assert.False(calendar.IsShowMonth());
+				Key(calendar, Keys.Return);
+				Assert.Equal(3, calendar.ShowMonth);
+			}
 		}
 
 		[Fact]

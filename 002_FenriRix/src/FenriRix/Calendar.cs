@@ -265,8 +265,8 @@ namespace FenriRix
 		/// </summary>
 		public DateTime GetCursorDate()
 		{
-			// The date comes from dtStart, which is updated only in pictureBoxMain_Paint, so it
-			// reflects the last painted month.
+			// The date comes from dtStart, which RefreshData and pictureBoxMain_Paint set from the
+			// shown month.
 			return GetDateTime(cursorCol, cursorRow);
 		}
 		/// <summary>
@@ -525,6 +525,11 @@ namespace FenriRix
 			// Year and month stay 0 until Load runs, and DateTime cannot be built from them.
 			if (showYear == 0 || showMonth == 0)
 				return;
+
+			// The grid start follows the shown month at once, so SelectedDate is right before the
+			// next paint.
+			DateTime dtFirst = new DateTime(showYear, showMonth, 1);
+			dtStart = dtFirst.AddDays(-(int)dtFirst.DayOfWeek);
 
 			// 年と月が変わったら変更イベントを出す
 			if (ShowAnotherMonth != null)
@@ -805,8 +810,7 @@ namespace FenriRix
 
 			dtStart = dtStart.AddDays(-(int)dtStart.DayOfWeek);
 
-			// The first grid date is saved for GetDateTime, which maps col/row back to dates only
-			// after this paint.
+			// The first grid date is saved for GetDateTime, which maps col/row back to dates.
 			this.dtStart = dtStart;
 
 			// 日付表示の大きいフォント、サイズ
@@ -924,7 +928,7 @@ namespace FenriRix
 						minMonthRow = r;
 					}
 
-					if (dtStart.Month == endMonth)
+					if (dtStart.Month == showMonth)
 					{
 						maxMonthCol = c;
 						maxMonthRow = r;

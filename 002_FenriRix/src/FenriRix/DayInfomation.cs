@@ -54,22 +54,27 @@ namespace FenriRix
 			DayInfo di = new DayInfo();
 			di.week = week;
 			di.holiday = DayInfo.HOLIDAY.WEEKDAY;
-			di.era = JC.GetEra( dt );
-			di.eraName = Enum.GetName( typeof( EraName ), di.era );
-			di.eraYear = JC.GetYear( dt );
-			int mon = JLC.GetMonth( dt );
-			int day = JLC.GetDayOfMonth( dt );
-			// Moves dt back to the first day of its lunisolar year, so the leap month is looked up
-			// for that year rather than a neighbouring one.
-			DateTime dt2 = JLC.AddDays( dt, 1-JLC.GetDayOfYear(dt) );
-			int leapMonth = JLC.GetLeapMonth( JLC.GetYear(dt2), JLC.GetEra(dt2) );
-			// A leap month repeats the month before it, so months from the leap month on are
-			// shifted down by one before the six-day cycle is taken.
-			if (leapMonth > 0 && mon - leapMonth >= 0) mon--;
-			// Sum of lunar month and day modulo 6 picks the cycle entry; for example month 1, day
-			// 1 gives 2, the third name in RokuyouName.
-			di.rokuyou = (mon + day) % 6;
-			di.rokuyouName = Enum.GetName( typeof( RokuyouName ), di.rokuyou );
+			// 和暦と六曜は各暦の範囲内の日だけ（六曜は1960年1月28日から2050年1月22日まで）
+			if (dt >= JC.MinSupportedDateTime) {
+				di.era = JC.GetEra( dt );
+				di.eraName = Enum.GetName( typeof( EraName ), di.era );
+				di.eraYear = JC.GetYear( dt );
+			}
+			if (dt >= JLC.MinSupportedDateTime && dt <= JLC.MaxSupportedDateTime) {
+				int mon = JLC.GetMonth( dt );
+				int day = JLC.GetDayOfMonth( dt );
+				// Moves dt back to the first day of its lunisolar year, so the leap month is looked up
+				// for that year rather than a neighbouring one.
+				DateTime dt2 = JLC.AddDays( dt, 1-JLC.GetDayOfYear(dt) );
+				int leapMonth = JLC.GetLeapMonth( JLC.GetYear(dt2), JLC.GetEra(dt2) );
+				// A leap month repeats the month before it, so months from the leap month on are
+				// shifted down by one before the six-day cycle is taken.
+				if (leapMonth > 0 && mon - leapMonth >= 0) mon--;
+				// Sum of lunar month and day modulo 6 picks the cycle entry; for example month 1, day
+				// 1 gives 2, the third name in RokuyouName.
+				di.rokuyou = (mon + day) % 6;
+				di.rokuyouName = Enum.GetName( typeof( RokuyouName ), di.rokuyou );
+			}
 
 			// No holiday applies before the 1948 holiday law; only weekday, era and six-day cycle
 			// are filled in.
