@@ -867,10 +867,17 @@ namespace TelvaLor
 			YskItemMasterFolder folder = (YskItemMasterFolder)this.treeView1.SelectedNode.Tag;
 			this.treeView1.SelectedNode.Remove();
 
+			// 削除するフォルダと、その下のすべてのフォルダ
+			List<int> idFolders = new List<int>() { folder.IdFolder };
+			for (int n = 0; n < idFolders.Count; n++)
+			{
+				idFolders.AddRange(this.listFolder.Where(f => f.IdParent == idFolders[n]).Select(f => f.IdFolder));
+			}
+
 			// アイテムを削除
 			for (int i = this.listItem.Count - 1; i >= 0; i--)
 			{
-				if (this.listItem[i].IdFolder == folder.IdFolder)
+				if (idFolders.Contains(this.listItem[i].IdFolder))
 				{
 					this.listItem.RemoveAt(i);
 				}
@@ -879,10 +886,9 @@ namespace TelvaLor
 			// フォルダを削除
 			for (int i = this.listFolder.Count - 1; i >= 0; i--)
 			{
-				if (this.listFolder[i].IdFolder == folder.IdFolder)
+				if (idFolders.Contains(this.listFolder[i].IdFolder))
 				{
 					this.listFolder.RemoveAt(i);
-					break;
 				}
 			}
 			Modified = true;
@@ -1506,6 +1512,9 @@ namespace TelvaLor
 		//------------------------------------------------------------------------------
 		private void ItemMasterForm_FormClosed(object sender, FormClosedEventArgs e)
 		{
+			// 閉じた後に項目リストの更新が動かないようにする
+			this.timer.Stop();
+
 			// Raised after every close, whether by OK or Cancel, so the caller can release the
 			// form.
 			if(ClosedItemMasterForm != null)

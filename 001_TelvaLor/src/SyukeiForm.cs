@@ -96,13 +96,13 @@ namespace TelvaLor
             	buttonSyukei_Click( this, EventArgs.Empty );
             }
             
-            // These lines run after any immediate summary above, so their Enabled settings are the
-            // ones left in force once loading ends.
+            // These lines run after any immediate summary above, so the copy button and its
+            // checkboxes are enabled only when a summary has already been shown.
             checkBoxColTitle.Checked = true;
             
-            buttonCopy.Enabled = false;
-            checkBoxHeader.Enabled = false;
-            checkBoxColTitle.Enabled = false;
+            buttonCopy.Enabled = syukei;
+            checkBoxHeader.Enabled = syukei;
+            checkBoxColTitle.Enabled = syukei;
         }
         
         /// <summary>

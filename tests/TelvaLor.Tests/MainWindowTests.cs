@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -184,6 +185,29 @@ namespace TelvaLor.Tests
 
 				Assert.Equal(new[] { "項目マスター", "分類", "項目", "メモ" }, folders);
 				Assert.Equal("変更", form.Doc.ListItemMaster[0].Name);
+			}
+		}
+
+		[Fact]
+		public void ItemMasterDeletesAFolderWithItsSubfolders()
+		{
+			using (TelvaLorForm form = Start(file))
+			{
+				Assert.True(Ui.WithDialog("ItemMasterForm", f =>
+				{
+					TreeView tree = Ui.Find<TreeView>(f, "treeView1");
+					tree.SelectedNode = tree.Nodes[0].Nodes[1];			// 項目: 食費などのフォルダを持つ
+					Assert.True(Ui.AnswerMessageBox("Yes", () => tree.ContextMenuStrip.Items.Find("menuDeleteTree", false).Single().PerformClick()));
+					Ui.Click(f, "buttonOK");						// 項目リストの更新を待たずに閉じる
+				}, () => Ui.MenuClick(form, "menuItemMaster")));
+				DateTime later = DateTime.Now.AddMilliseconds(100);
+				Ui.WaitFor(() => DateTime.Now > later);
+
+				// 親の無いフォルダ、フォルダの無い項目は残らない
+				List<int> ids = form.Doc.ListItemMasterFolder.Select(f => f.IdFolder).Concat(new[] { 0 }).ToList();
+				Assert.DoesNotContain(form.Doc.ListItemMasterFolder, f => f.Name == "項目");
+				Assert.All(form.Doc.ListItemMasterFolder, f => Assert.Contains(f.IdParent, ids));
+				Assert.All(form.Doc.ListItemMaster, i => Assert.Contains(i.IdFolder, ids));
 			}
 		}
 
