@@ -30,12 +30,12 @@ namespace FenriRix
             try
             {
                 byte[] OriginalByte = Encoding.UTF8.GetBytes(str);
-                DESCryptoServiceProvider tDESC = new DESCryptoServiceProvider();
+                DESCryptoServiceProvider des = new DESCryptoServiceProvider();
                 byte[] OriginalKey = Encoding.UTF8.GetBytes(key);
-                tDESC.Key = ResizeBytesArray(OriginalKey, tDESC.Key.Length);
-                tDESC.IV = ResizeBytesArray(OriginalKey, tDESC.IV.Length);
+                des.Key = ResizeBytesArray(OriginalKey, des.Key.Length);
+                des.IV = ResizeBytesArray(OriginalKey, des.IV.Length);
                 MemoryStream MStream = new MemoryStream();
-                ICryptoTransform ICTransform = tDESC.CreateEncryptor();
+                ICryptoTransform ICTransform = des.CreateEncryptor();
                 CryptoStream CStream = new CryptoStream(MStream, ICTransform, CryptoStreamMode.Write);
                 CStream.Write(OriginalByte, 0, OriginalByte.Length);
                 CStream.FlushFinalBlock();
@@ -76,7 +76,7 @@ namespace FenriRix
             {
                 for (int i = 0; i < bytes.Length; i++)
                 {
-                    newBytes[i] = (byte)bytes[i];
+                    newBytes[i] = bytes[i];
                 }
             }
             else
@@ -84,7 +84,7 @@ namespace FenriRix
                 int pointer = 0;
                 for (int i = 0; i < bytes.Length; i++)
                 {
-                    newBytes[pointer++] ^= (byte)bytes[i];
+                    newBytes[pointer++] ^= bytes[i];
                     // 最大要素数を超えたら先頭に戻る
                     if (pointer >= newBytes.Length)
                         pointer = 0;
@@ -108,13 +108,13 @@ namespace FenriRix
             try
             {
 
-                DESCryptoServiceProvider tDESC = new DESCryptoServiceProvider();
+                DESCryptoServiceProvider des = new DESCryptoServiceProvider();
                 byte[] OriginalKey = Encoding.UTF8.GetBytes(key);
-                tDESC.Key = ResizeBytesArray(OriginalKey, tDESC.Key.Length);
-                tDESC.IV = ResizeBytesArray(OriginalKey, tDESC.IV.Length);
+                des.Key = ResizeBytesArray(OriginalKey, des.Key.Length);
+                des.IV = ResizeBytesArray(OriginalKey, des.IV.Length);
                 byte[] OriginalByte = Convert.FromBase64String(str);
                 MemoryStream MStream = new MemoryStream(OriginalByte);
-                ICryptoTransform ICTransform = tDESC.CreateDecryptor();
+                ICryptoTransform ICTransform = des.CreateDecryptor();
                 CryptoStream CStream = new CryptoStream(MStream, ICTransform, CryptoStreamMode.Read);
                 StreamReader SReader = new StreamReader(CStream, Encoding.UTF8);
                 ret = SReader.ReadToEnd();

@@ -393,7 +393,7 @@ namespace FenriRix
 			set { modeTwoLine = value; }
 		}
 
-        #region 色場内のパブリックプロパティ
+        #region 色とフォントのパブリックプロパティ
 		/// <summary>
 		/// 追加テキスト色
 		/// </summary>
@@ -845,7 +845,7 @@ namespace FenriRix
 					if (dtStart.Month != showMonth)
 						b = brushNotShowMonthGray;
 					else
-						if ((int)dtStart.DayOfWeek == 0 || info.holiday == DayInfomation.DayInfo.HOLIDAY.HOLIDAY || info.holiday == DayInfomation.DayInfo.HOLIDAY.C_HOLIDAY || info.holiday == DayInfomation.DayInfo.HOLIDAY.SYUKUJITSU)
+						if (dtStart.DayOfWeek == DayOfWeek.Sunday || info.holiday == DayInfomation.DayInfo.HOLIDAY.HOLIDAY || info.holiday == DayInfomation.DayInfo.HOLIDAY.C_HOLIDAY || info.holiday == DayInfomation.DayInfo.HOLIDAY.SYUKUJITSU)
 						b = brushSunday;
 					else if (dtStart.DayOfWeek == DayOfWeek.Saturday)
 						b = brushSaturday;
@@ -1325,12 +1325,8 @@ namespace FenriRix
 		/// <param name="row">行番号</param>
 		private DateTime GetDateTime(int col, int row)
 		{
-			DateTime dt = new DateTime(dtStart.Ticks);
-
 			// Cells count row-major from the grid start. Example: cell (3,2) is dtStart + 17 days.
-			dt = dt.AddDays(row * 7 + col);
-
-			return dt;
+			return dtStart.AddDays(row * 7 + col);
 		}
 		/// <summary>
 		/// 指定した日付の年月を表示し、その日付にカーソルを合わせる
@@ -1343,7 +1339,7 @@ namespace FenriRix
 
 			DateTime dtStart = new DateTime(this.showYear, this.showMonth, 1);
 			dtStart = dtStart.AddDays(-(int)dtStart.DayOfWeek);
-			DateTime dtCurrent = new DateTime(dtStart.Ticks);
+			DateTime dtCurrent = dtStart;
 
 			for (int r = 0; r < 6; r++)
 			{
@@ -1439,7 +1435,7 @@ namespace FenriRix
                 return false;
         }
 
-        #region its code...
+        #region ラベルのダブルクリック
         /// <summary>
         /// 先月ラベルダブルクリックで先月表示へ進める
         /// </summary>

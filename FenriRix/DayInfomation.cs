@@ -25,9 +25,9 @@ namespace FenriRix
 			if (yy <= 1947) return 99;
 			// Integer truncation gives the day; for 1980 the value is 20.8431 truncated to 20, and
 			// 0.242194 is the yearly drift, less one day per leap year.
-			if (yy <= 1979) return (int)(20.8357+0.242194*(yy-1980)-(int)((yy-1983)/4));
-			if (yy <= 2099) return (int)(20.8431+0.242194*(yy-1980)-(int)((yy-1980)/4));
-			if (yy <= 2150) return (int)(21.851+0.242194*(yy-1980)-(int)((yy-1980)/4));
+			if (yy <= 1979) return (int)(20.8357+0.242194*(yy-1980)-(yy-1983)/4);
+			if (yy <= 2099) return (int)(20.8431+0.242194*(yy-1980)-(yy-1980)/4);
+			if (yy <= 2150) return (int)(21.851+0.242194*(yy-1980)-(yy-1980)/4);
 			return 99;
 		}
 		/// <summary>
@@ -37,9 +37,9 @@ namespace FenriRix
 		{
 			// Same rule as Syunbun with autumn constants; 99 means no day.
 			if (yy <= 1947) return 99;
-			if (yy <= 1979) return (int)(23.2588+0.242194*(yy-1980)-(int)((yy-1983)/4));
-			if (yy <= 2099) return (int)(23.2488+0.242194*(yy-1980)-(int)((yy-1980)/4));
-			if (yy <= 2150) return (int)(24.2488+0.242194*(yy-1980)-(int)((yy-1980)/4));
+			if (yy <= 1979) return (int)(23.2588+0.242194*(yy-1980)-(yy-1983)/4);
+			if (yy <= 2099) return (int)(23.2488+0.242194*(yy-1980)-(yy-1980)/4);
+			if (yy <= 2150) return (int)(24.2488+0.242194*(yy-1980)-(yy-1980)/4);
 			return 99;
 		}
 		/// <summary>
