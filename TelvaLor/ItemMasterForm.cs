@@ -102,8 +102,8 @@ namespace TelvaLor
 			timerExpandFolder.Tick += new EventHandler(OnTimerExpandFolder);
 
 			// ×ボタンを無効にする
-			IntPtr pIntPtr = GetSystemMenu(this.Handle, 0);
-			RemoveMenu(pIntPtr, SC_CLOSE, MF_BYCOMMAND);
+			IntPtr hMenu = GetSystemMenu(this.Handle, 0);
+			RemoveMenu(hMenu, SC_CLOSE, MF_BYCOMMAND);
 
 			// 座標
 			if ((PosX >= 0) || (PosY >= 0))

@@ -13,10 +13,9 @@ namespace TelvaLor {
         /// </summary>
         public static long Total(YskData doc, int year,int month,int day) {
             int date = YtMisc.MakeDate(year, month, day);
-            long ret = (from u in doc.ListUchiwake
-                        where u.Date <= date
-                        select u.Money).Sum();
-            return ret;
+            return (from u in doc.ListUchiwake
+                    where u.Date <= date
+                    select u.Money).Sum();
         }
 
         /// <summary>

@@ -340,10 +340,9 @@ namespace TelvaLor
 			DateTime dtmWork = new DateTime( intYear, intMonth, 1 );
             for (int i = 0; i < lastDay; i++)
             {
-                // DayOfWeek formatted with "d" gives 0 for Sunday through 6 for Saturday. That
-                // number indexes the seven-character weekday string, so Wednesday (3) gives its
-                // fourth character.
-                dataGridViewResult.Rows[i].Cells[0].Value = String.Format( "{0} ({1})", dtmWork.Day, "日月火水木金土".Substring( int.Parse(dtmWork.DayOfWeek.ToString("d")), 1 ) );
+                // DayOfWeek is 0 for Sunday through 6 for Saturday. That number indexes the
+                // seven-character weekday string, so Wednesday (3) gives its fourth character.
+                dataGridViewResult.Rows[i].Cells[0].Value = String.Format( "{0} ({1})", dtmWork.Day, "日月火水木金土".Substring( (int)dtmWork.DayOfWeek, 1 ) );
                 // 日曜祝日または日曜日の場合はタイトル背景色を変える
                 DayInfomation.DayInfo dayInfo = DayInfomation.GetDayInfo( dtmWork );
                 // Holidays are tested before the weekday, so a holiday falling on a Saturday gets
@@ -354,7 +353,7 @@ namespace TelvaLor
 		            }
                 }
                 else{
-	                if( (int)dtmWork.DayOfWeek == (int)DayOfWeek.Sunday ){
+	                if( dtmWork.DayOfWeek == DayOfWeek.Sunday ){
 		                for (int j = 0; j < dataGridViewResult.ColumnCount; j++){
 		                    dataGridViewResult.Rows[i].Cells[j].Style.BackColor = colorSun;
 		                }
@@ -526,16 +525,16 @@ namespace TelvaLor
             	// The flag turns true when any month cell holds a value, and that keeps the row.
             	// Only rows whose months are all blank, meaning a net zero in every month, are
             	// removed.
-            	bool remove = false;
+            	bool hasValue = false;
 				for( int j = 1; j <= 12; j++ ){
 					if( dataGridViewResult.Rows[i].Cells[j].Value != null ){
-						remove = true;
+						hasValue = true;
 						break;
 					}
 				}
 				// Removal comes after the totals. A removed row held only blanks, so the totals
 				// are unchanged.
-				if( remove == false ){
+				if( hasValue == false ){
             		dataGridViewResult.Rows.RemoveAt( i );
             	}
             }
@@ -610,16 +609,16 @@ namespace TelvaLor
             }
             
             // 垂直計
-            long yokeiTotal = 0;
+            long tatekei = 0;
             for( int i = 0; i < dataGridViewResult.RowCount - 1; i++ ){
 				if( dataGridViewResult.Rows[i].Cells[1].Value != null ){
-					yokeiTotal += (long)dataGridViewResult.Rows[i].Cells[1].Value;
+					tatekei += (long)dataGridViewResult.Rows[i].Cells[1].Value;
 				}
 			}
-			if( yokeiTotal != 0 ){
+			if( tatekei != 0 ){
 				// The sum goes into the last row, which is the total row because category rows are
 				// removed only afterwards.
-				dataGridViewResult.Rows[dataGridViewResult.RowCount - 1].Cells[1].Value = yokeiTotal;
+				dataGridViewResult.Rows[dataGridViewResult.RowCount - 1].Cells[1].Value = tatekei;
 			}
 
             // 縦計が0件の行を削除
@@ -665,7 +664,7 @@ namespace TelvaLor
             for (int i = 0; i < lastDay; i++)
             {
 	            dataGridViewResult.Columns.Add( String.Format( "column{0}", i + 1 ), 
-	            	String.Format( "{0} ({1})", dtmWork.Day, "日月火水木金土".Substring( int.Parse(dtmWork.DayOfWeek.ToString("d")), 1 ) ) );
+	            	String.Format( "{0} ({1})", dtmWork.Day, "日月火水木金土".Substring( (int)dtmWork.DayOfWeek, 1 ) ) );
 
                 // 日曜祝日または日曜日の場合はタイトル背景色を変える
                 DayInfomation.DayInfo dayInfo = DayInfomation.GetDayInfo( dtmWork );
@@ -811,14 +810,14 @@ namespace TelvaLor
 
             // 入出金が0件の行を削除
             for( int i = dataGridViewResult.Rows.Count - 2; i >= 0; i-- ){
-            	bool remove = false;
+            	bool hasValue = false;
 				for( int j = 1; j <= lastDay; j++ ){
 					if( dataGridViewResult.Rows[i].Cells[j].Value != null ){
-						remove = true;
+						hasValue = true;
 						break;
 					}
 				}
-				if( remove == false ){
+				if( hasValue == false ){
             		dataGridViewResult.Rows.RemoveAt( i );
             	}
             }
@@ -890,14 +889,14 @@ namespace TelvaLor
             }
             
             // 垂直計
-            long yokeiTotal = 0;
+            long tatekei = 0;
             for( int i = 0; i < dataGridViewResult.RowCount - 1; i++ ){
 				if( dataGridViewResult.Rows[i].Cells[1].Value != null ){
-					yokeiTotal += (long)dataGridViewResult.Rows[i].Cells[1].Value;
+					tatekei += (long)dataGridViewResult.Rows[i].Cells[1].Value;
 				}
 			}
-			if( yokeiTotal != 0 ){
-				dataGridViewResult.Rows[dataGridViewResult.RowCount - 1].Cells[1].Value = yokeiTotal;
+			if( tatekei != 0 ){
+				dataGridViewResult.Rows[dataGridViewResult.RowCount - 1].Cells[1].Value = tatekei;
 			}
 
             // 縦計が0件の行を削除
